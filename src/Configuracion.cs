@@ -35,8 +35,8 @@ public class Configuracion : MonoBehaviour
             }
             else
             {
-                // On a second click this hides CanvasMision, not CanvasConf, then resumes time.
-                Mundo_Juego.instance.CanvasMision.SetActive(false);
+                // A second click closes the panel and resumes time.
+                Mundo_Juego.instance.set_canvasconf_status(false);
                 Time.timeScale = 1;
             }
         }

@@ -281,12 +281,12 @@ public class Control_Aranya : MonoBehaviour
 
 					st_aranya = 1;
 
-					// Young spiders grow 0.1 on x and y per meal until x reaches 1; the next meal
+					// Young spiders grow 0.1 on x, y and z per meal until x reaches 1; the next meal
 					// after that sets edad to 2, which enables egg laying.
 					if(edad < 2) {
 						if(transform.localScale.x < 1)
 						{
-							transform.localScale =  new Vector3(transform.localScale.x + 0.1f, transform.localScale.y + 0.1f, transform.localScale.z + 1);
+							transform.localScale =  new Vector3(transform.localScale.x + 0.1f, transform.localScale.y + 0.1f, transform.localScale.z + 0.1f);
 						}
 						else 
 						{

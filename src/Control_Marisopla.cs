@@ -178,9 +178,8 @@ public class Control_Marisopla : MonoBehaviour
         // rnd is 0..99, so rnd > 80 passes for 19 of 100 values.
         if (i > 0 && rnd > 80) // si vuela hacia algo no hara caso de comida ni de material
         {
-            // The int upper bound is exclusive, so rnd2 is 0..i; an rnd2 equal to i points past
-            // the last flower and returns null, or with 10 flowers goes outside the array.
-            int rnd2 = Random.Range(0, i + 1);
+            // The int upper bound is exclusive, so rnd2 is 0..i-1, always a flower.
+            int rnd2 = Random.Range(0, i);
             return destinos[rnd2];
         }
         else

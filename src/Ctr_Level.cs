@@ -36,10 +36,7 @@ public class Ctr_Level : MonoBehaviour
         nivel8 = GameObject.Find("Level 8");
         izq = GameObject.Find("Back");
         drc = GameObject.Find("Next");
-        // The ant is placed on level 1 first and then on this button; pintar_color_nivel below
-        // moves it again to the button that matches the saved progress.
-        hormiga.transform.position = nivel1.transform.position;
-        posiciona_hormiga();
+        // pintar_color_nivel below puts the ant beside the last level passed.
         Simpant.instance.fase = 1;
         
         pulsable = false;

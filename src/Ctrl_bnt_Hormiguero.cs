@@ -48,9 +48,7 @@ public class Ctrl_bnt_Hormiguero : MonoBehaviour
 			}
 			else
 			{
-				// The maximum-level message goes through canvas_hormi_TextNivHormi rather than
-				// canvas_hormi_text as in the other branches.
-				Mundo_Juego.instance.canvas_hormi_TextNivHormi(txt_max_level(Simpant.instance.lenguaje));	// MAXIMO NIVEL ALCANZADO
+				Mundo_Juego.instance.canvas_hormi_text(txt_max_level(Simpant.instance.lenguaje));	// MAXIMO NIVEL ALCANZADO
 			}
 			// Any second press resets the flag, so the next press shows the cost again.
 			pulsado=false;

@@ -231,15 +231,15 @@ public class Mundo_Juego : MonoBehaviour {
 			gAnthill.SetActive (false);
 			numants = 0;
 			numanthill=0; //niveles de hormiguero comprados
-			// Example: mulmaxants 2 gives maxants 12. Update and crear_obrera multiply by
-			// mulmaxants again, so the cap shown and enforced is 24.
-			maxants = 6*mulmaxants; //en el nivel 1 la maxants sube a 11
+			// The base is 6; Update and crear_obrera multiply it by mulmaxants, so mulmaxants 2
+			// gives a cap of 12.
+			maxants = 6; //en el nivel 1 la maxants sube a 11
 			maxarac = 8;
 			numfood = 10;
 			nummat = 10;
 		} else {
 			numanthill=1; //niveles de hormiguero comprados
-			maxants = 6*mulmaxants; //en el nivel 1 la maxants sube a 11
+			maxants = 6; //en el nivel 1 la maxants sube a 11
 			maxarac = 8;
 			numfood = 50;
 			nummat = 50;

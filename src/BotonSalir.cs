@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BotonSalir : MonoBehaviour
+{
+    void OnMouseDown()
+    {
+        Application.Quit();
+    }
+}
