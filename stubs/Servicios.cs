@@ -82,7 +82,7 @@ namespace UnityEngine
 
         public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
         {
-            Engine.gui.Add("bar " + value + " of " + leftValue + ".." + rightValue + " at (" + (int)position.x + ", " + (int)position.y + ")");
+            Engine.gui.Add("bar " + value + " size " + size + " of " + leftValue + ".." + rightValue + " at (" + (int)position.x + ", " + (int)position.y + ")");
             return value;
         }
     }
