@@ -327,6 +327,9 @@ public class Control_Avispa : MonoBehaviour
 					}
 					
 					Destroy(gameObject, 1);
+					// Leaves state 4 so the wasp is paid for and counted off once, not every frame
+					// until it is destroyed.
+					st_avispa = 0;
 
 					// Decrements the nest total only while it is positive, so the counter cannot
 					// go below zero.

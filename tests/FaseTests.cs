@@ -9,7 +9,6 @@ public class FaseTests
     [Fact]
     public void Al_empezar_la_mision_se_muestra_y_el_juego_espera_al_OK()
     {
-        Fase(1, fundar: false);
         Menu();
         Click("BotonEsp");
         PlayerPrefs.SetInt("nivel", 0);

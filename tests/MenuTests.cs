@@ -88,4 +88,26 @@ public class MenuTests
         Assert.Single(Engine.Objects, g => g.GetComponent<Simpant>() != null);
         Assert.Equal(1, Simpant.instance.lenguaje);
     }
+
+    [Fact]
+    public void Los_anuncios_se_piden_muestran_ocultan_y_recargan()
+    {
+        Menu();
+        Anuncios.instance.RequestFullScreenAd();
+        Anuncios.instance.ShowFullScreenAd();
+        Assert.Equal(1, InterstitialAd.Shown);
+        Anuncios.instance.ShowFullScreenAd();
+        Assert.Equal(1, InterstitialAd.Shown);
+        Anuncios.instance.HideBanner();
+        Assert.Equal(0, BannerView.Shown);
+        Anuncios.instance.ShowBanner();
+        Assert.Equal(1, BannerView.Shown);
+        Anuncios.instance.DestroyBanner();
+        Assert.Equal(0, BannerView.Shown);
+        RewardBasedVideoAd.Instance.Show();
+        Assert.False(RewardBasedVideoAd.Instance.IsLoaded());
+        Anuncios.instance.recarga_anuncios();
+        Assert.Equal(1, BannerView.Shown);
+        Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+    }
 }
