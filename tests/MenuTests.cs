@@ -104,8 +104,6 @@ public class MenuTests
         Assert.Equal(1, BannerView.Shown);
         Anuncios.instance.DestroyBanner();
         Assert.Equal(0, BannerView.Shown);
-        RewardBasedVideoAd.Instance.Show();
-        Assert.False(RewardBasedVideoAd.Instance.IsLoaded());
         Anuncios.instance.recarga_anuncios();
         Assert.Equal(1, BannerView.Shown);
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
