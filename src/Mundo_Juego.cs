@@ -883,7 +883,7 @@ public class Mundo_Juego : MonoBehaviour {
 				msgooverok = "CONSEGUIDO!\nHas superado el nivel!";
 			}
 			if (Simpant.instance.lenguaje == 2) {//ingles
-				objetivos = "Reach the level 3 Anthill (icon)" +
+				objetivos = "Reach the level 2 Anthill (icon)" +
 				"\nkill all the spiders" +
 				"\nGood Luck!";
 				msgover = "GAME OVER. All ants killed!";

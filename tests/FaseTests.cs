@@ -378,6 +378,7 @@ public class FaseTests
     public void Cada_fase_tiene_su_objetivo(int fase)
     {
         Fase(fase);
+        if (fase == 3) Assert.StartsWith("Reach the level 2 Anthill", Mundo.objetivos);
         Mundo.maxfood = Mundo.maxmat = 500;
         Mundo.numfood = Mundo.nummat = 99;
         Mundo.numanthill = 1;
