@@ -102,7 +102,7 @@ public class EnemigosTests
         Assert.Equal(0.6f, arana.transform.localScale.x, 3);
         Assert.Equal(0.6f, arana.transform.localScale.z, 3);
         Assert.True(GameObject.FindGameObjectsWithTag("hormiga").Length < hormigas + 2);
-        Assert.Equal(1, control.st_aranya == 5 ? 0 : 1);
+        Assert.NotEqual(5, control.st_aranya);
     }
 
     [Fact]
