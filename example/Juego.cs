@@ -38,13 +38,15 @@ public static class Juego
         {
             case "click":
                 int fin = p.Length;
+                Vector3? punto = null;
                 if (p.Length >= 4 && Numero(p[^2], out float x) && Numero(p[^1], out float z))
                 {
                     Engine.MouseOver(x, z);
+                    punto = new Vector3(x, 0, z);
                     fin -= 2;
                 }
                 string nombre = string.Join(" ", p, 1, fin - 1);
-                return Engine.Click(nombre) ? "" : "no active object named '" + nombre + "'\n";
+                return Engine.Click(nombre, punto) ? "" : "no active object named '" + nombre + "'\n";
             case "wait":
                 if (p.Length < 2 || !Numero(p[1], out float s)) return "usage: wait SECONDS\n";
                 Esperar(s);

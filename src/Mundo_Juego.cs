@@ -306,8 +306,9 @@ public class Mundo_Juego : MonoBehaviour {
 				CanvasGeneral.SetActive (true);
 			}
 			// The intro goals are built for level 0 after the cinematic ends, replacing the
-			// cinematic text in objetivos.
+			// cinematic text in objetivos, and shown.
 			mensaje_inicio (0); //mensaje objetivos intro  (nivel 0)
+			Mostrar_Objetivos (Simpant.instance.fase, objetivos);
 		}
 	}
 

@@ -63,17 +63,23 @@ namespace UnityEngine
             return Cargar(escenaPendiente);
         }
 
-        /// <summary>Sends OnMouseDown to the first active object of that name, then runs the frame
-        /// (and one more when the click loaded a scene, so its Start has run).</summary>
-        public static bool Click(string name)
+        /// <summary>Sends OnMouseDown to the first active object of that name (or, given a ground point,
+        /// the one nearest to it), then runs the frame (and one more when the click loaded a scene,
+        /// so its Start has run).</summary>
+        public static bool Click(string name, Vector3? cerca = null)
         {
             GameObject g = GameObject.Find(name);
+            if (g != null && cerca is Vector3 p)
+                foreach (GameObject o in objetos)
+                    if (!o.destruido && o.name == name && o.activeInHierarchy && Suelo(o, p) < Suelo(g, p)) g = o;
             if (g == null) return false;
             foreach (Component c in g.componentes.ToArray())
                 if (c is MonoBehaviour m && !m.destruido && m.enabled) Llamar(m, "OnMouseDown");
             if (Frame()) Frame();
             return true;
         }
+
+        static float Suelo(GameObject g, Vector3 p) => Vector3.Distance(new Vector3(g.transform.position.x, 0, g.transform.position.z), p);
 
         /// <summary>Destroys every object and forgets all state, scenes and settings.</summary>
         public static void Reset()

@@ -145,6 +145,8 @@ public class FaseTests
         Assert.Contains("text oMat/oMatText: X\n", Pantalla);
         Click("oMat");
         Assert.DoesNotContain("oMatText: X", Pantalla);
+        Assert.Equal("", Juego.Orden("click oMat 64 62"));
+        Assert.Equal(new[] { "V", "X" }, Todos("oMat").Select(g => g.GetComponentInChildren<TextMesh>().text));
         Assert.DoesNotContain("gui bar", Pantalla);
         GameObject.Find("oFood").GetComponent<Control_Comida>().comida = 30;
         Esperar(0.02f);
@@ -426,8 +428,12 @@ public class FaseTests
         Assert.Contains("camera: Camera_cine\n", Pantalla);
         Esperar(0.2f);
         Assert.Contains("camera: Camera3d\n", Pantalla);
-        Assert.StartsWith("This is your antqueen", Mundo.objetivos);
+        Assert.Contains("text Canvas-Mision/Text: This is your antqueen", Pantalla);
+        Assert.Equal(0, Time.timeScale);
         Assert.Equal(2f, GameObject.Find("aranya").GetComponent<Control_Aranya>().vel_aranya);
+        Click("BtnMisionOK");
+        Assert.False(Activo("Canvas-Mision"));
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
