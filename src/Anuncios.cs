@@ -49,6 +49,8 @@ public class Anuncios : MonoBehaviour
 
     private void RequestBanner()
     {
+        // The banner made before, if any, is released first.
+        if (bannerView != null) bannerView.Destroy();
         // Anchors the standard-size banner at screen position 0,0.
         bannerView = new BannerView(bannerID, AdSize.Banner, 0, 0);
         // Create an empty ad request.

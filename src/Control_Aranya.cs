@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -218,7 +219,7 @@ public class Control_Aranya : MonoBehaviour
 				// Reaching the home position ends the creature: attached ants are released, food
 				// is paid only if ataque is set, and the spider is destroyed a second later.
 				if (Mathf.Round(transform.position.x) == Mathf.Round(casapos.x)  && Mathf.Round(transform.position.z) == Mathf.Round(casapos.z)) {
-					foreach(Transform ohmg in gameObject.transform)
+					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray()) // a copy: unparenting inside the loop would skip the next child
 					{
 						if(ohmg.gameObject.tag == "hormiga")
 						{
@@ -468,9 +469,6 @@ public class Control_Aranya : MonoBehaviour
 	private void mordida(byte mordis)
     {
 
-		// Any bite switches to state 4 before the state is tested below, so the state 5 branch
-		// after it cannot run while this line stays first.
-		st_aranya = 4;
 		vida -= mordis;
 
     	if(vida <= 0)
@@ -483,6 +481,8 @@ public class Control_Aranya : MonoBehaviour
 			Destroy(gameObject);
 			Mundo_Juego.instance.sub_numarac(1);
 		}
+		// Any bite switches to state 4, after the eating state has been read above.
+		st_aranya = 4;
     }
 
 	private GameObject buscar_presa()

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -265,9 +266,9 @@ public class Control_Avispa : MonoBehaviour
 
 				if(atacantes == 0) 
 				{
-					if(GetComponent<Animation>()["vuela"].enabled) 
+					if(!GetComponent<Animation>()["vuela"].enabled) 
 					{
-						andar();
+						volar();
 					}
 
 					vel_avisp = default_vel_avisp;
@@ -300,7 +301,7 @@ public class Control_Avispa : MonoBehaviour
 				Vector3 casapos = Mundo_Juego.instance.get_home_position();
 				if (Mathf.Round(transform.position.x) == Mathf.Round(casapos.x)  && Mathf.Round(transform.position.z) == Mathf.Round(casapos.z)) 
 				{
-					foreach(Transform ohmg in gameObject.transform)
+					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray()) // a copy: unparenting inside the loop would skip the next child
 					{
 						if(ohmg.gameObject.tag == "hormiga")
 						{
@@ -417,6 +418,8 @@ public class Control_Avispa : MonoBehaviour
 				// status 5.
 				if(presa == null || presa.GetComponent<Control_Hormiga>().status == 5) 
 				{
+					// The ant is let go, so it is not taken or paid for at the nest.
+					presa = null;
 					acecho = false;
 					vuelta_avispero();					
 					mirar();					

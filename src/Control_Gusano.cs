@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -90,6 +91,8 @@ public class Control_Gusano : MonoBehaviour
                 }
 
 
+                // With one or two attackers a reached target gives way to a new one.
+                if (atacantes < 3 && Mathf.Round(transform.position.x) == Mathf.Round(targetPosition.x) && Mathf.Round(transform.position.z) == Mathf.Round(targetPosition.z)) { destino_aleatorio(distmin); mirar(); }
                 Vector3 home = Mundo_Juego.instance.get_home_position();
                 // Reaching the nest frees every carried ant and sets it back to searching before
                 // the worm is destroyed.
@@ -97,7 +100,9 @@ public class Control_Gusano : MonoBehaviour
                     Mathf.Round(transform.position.z) == Mathf.Round(home.z))
                 { // ha llegado a su destino
                   // liberar hormigas
-                    foreach (Transform child in this.gameObject.transform)
+                    // A copy of the children is walked, since unparenting one inside the loop
+                    // would skip the next.
+                    foreach (Transform child in this.gameObject.transform.Cast<Transform>().ToArray())
                     {
                         if (child.gameObject.tag == "hormiga")
                         {
@@ -160,10 +165,10 @@ public class Control_Gusano : MonoBehaviour
         // Margins are clamped before moving, so the target never leaves the terrain; a clamped
         // target also forces a new random destination.
         control_margenes();
-        control_altura();
 
         // gestión de la posición
         transform.position = Vector3.MoveTowards(transform.position, targetPosition, this.vel_gusano * Time.deltaTime / this.redspeed);
+        control_altura();
     }
 
 

@@ -503,14 +503,13 @@ public class Control_Hormiga : MonoBehaviour
     // busca aleatorio disponibles
     private GameObject busca_comida_material()
     {
-        // Holds at most 10 open sources in total; more open food plus material sources than that
-        // would overflow the array.
-        GameObject[] destinos = new GameObject[10];
+        // Has a slot for every food and material source.
+        GameObject[] destinos = new GameObject[comidas.Length + materiales.Length];
         int nAzar;
         int valor = 0;
 
         // bucle borra de destinos
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < destinos.Length; i++)
         {
             destinos[i] = null;
         }

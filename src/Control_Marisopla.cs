@@ -163,10 +163,10 @@ public class Control_Marisopla : MonoBehaviour
     /// </summary>
     GameObject decision_marisopla()
     {
-        int mx = 10;
+        // Room for 10, or for every flower when there are more.
+        int mx = Mathf.Max(10, flowers.Length);
         GameObject[] destinos;
         int i = 0;
-        // destinos has room for 10; with more than 10 tagged flowers the copy loop overruns it.
         destinos = new GameObject[mx];
         for (int k = 0; k < 10; k++) destinos[k] = null;
         for (int k = 0; k < flowers.Length; k++)

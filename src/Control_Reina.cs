@@ -84,11 +84,11 @@ public class Control_Reina : MonoBehaviour {
         if (targetPosition != gameObject.transform.position)
         {
             // Zeroing x and z in the quaternion without normalising leaves only the yaw part; it
-            // turns only when that yaw is non-zero.
+            // turns unless nothing of it is left.
             Quaternion rotation = Quaternion.LookRotation(targetPosition - gameObject.transform.position);
             rotation.x = 0f;
             rotation.z = 0f;
-            if (rotation.y != 0)
+            if (rotation.y != 0 || rotation.w != 0)
             {
                 // Eases toward the heading at a rate of 6 per second of deltaTime instead of
                 // snapping.

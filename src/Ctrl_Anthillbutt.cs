@@ -32,6 +32,7 @@ public class Ctrl_Anthillbutt : MonoBehaviour
 		materiales = GameObject.FindGameObjectsWithTag("material");
 
 		// Comprueba la distancia a cualquier recurso
+		distancia = Mathf.Infinity;
 		foreach (GameObject g in comidas)
 		{
 			// The loop stops at the first resource nearer than distmin, so distancia keeps that

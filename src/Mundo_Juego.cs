@@ -280,9 +280,11 @@ public class Mundo_Juego : MonoBehaviour {
 			GetComponent<AudioSource> ().Play ();
 		}
 
-		// Cold deaths start after inifrio seconds and repeat every cadafrio seconds. The interval
-		// is read only here, when the repeat is scheduled.
+		// Each play starts at an interval of 30 with no cold deaths counted. Deaths start after
+		// inifrio seconds and repeat every cadafrio seconds.
 		if (Simpant.instance.fase == 4) { //fase de invierno: el frio mata hormigas
+			cadafrio = 30;
+			muertas_frio = 0;
 			InvokeRepeating ("matar_hormiga_frio", inifrio, cadafrio);
 		}
 	}
@@ -519,10 +521,9 @@ public class Mundo_Juego : MonoBehaviour {
 			break;
 		case 1:
 			home.SetActive (true);
-			// The new height is sampled at the home's old position, not at the queen's, and then
-			// raised by 0.3.
+			// The height is sampled at the queen's position and raised by 0.3.
 			home.transform.position = new Vector3 (oQueen.transform.position.x,
-				Terrain.activeTerrain.SampleHeight (home.transform.position) + 0.3f,
+				Terrain.activeTerrain.SampleHeight (oQueen.transform.position) + 0.3f,
 				oQueen.transform.position.z);
 			// The worker spawning starts only from here when the level began with a queen. Without
 			// a queen, Start already scheduled it.
@@ -548,7 +549,7 @@ public class Mundo_Juego : MonoBehaviour {
 			home.transform.localScale = new Vector3 (home.transform.localScale.x + 0.5f,
 				home.transform.localScale.y + 0.5f, home.transform.localScale.z + 0.5f);
 			home.transform.localPosition = new Vector3 (
-				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (transform.position) + 0.55f, home.transform.localPosition.z); // ajusta la altura del hormiguero
+				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (home.transform.position) + 0.55f, home.transform.localPosition.z); // ajusta la altura del hormiguero
 			maxants = maxants + 5; //aumenta el maximo de hormigas
 			// The material cost uses the level held before this upgrade. Level 2 costs 50, level 3
 			// costs 100, level 4 costs 150, level 5 costs 200. Food costs 50 each time. Neither
@@ -561,7 +562,7 @@ public class Mundo_Juego : MonoBehaviour {
 			home.transform.localScale = new Vector3 (home.transform.localScale.x + 0.4f,
 				home.transform.localScale.y + 0.4f, home.transform.localScale.z + 0.4f);
 			home.transform.localPosition = new Vector3 (
-				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (transform.position) + 0.55f, home.transform.localPosition.z);
+				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (home.transform.position) + 0.55f, home.transform.localPosition.z);
 			maxants = maxants + 5; //aumenta el maximo de hormigas
 			nummat = nummat - (50 * numanthill); //gasta material en el hormiguero
 			numfood = numfood - 50; //gasta comida en el hormiguero
@@ -571,7 +572,7 @@ public class Mundo_Juego : MonoBehaviour {
 			home.transform.localScale = new Vector3 (home.transform.localScale.x + 0.3f,
 				home.transform.localScale.y + 0.3f, home.transform.localScale.z + 0.3f);
 			home.transform.localPosition = new Vector3 (
-				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (transform.position) + 0.55f, home.transform.localPosition.z);
+				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (home.transform.position) + 0.55f, home.transform.localPosition.z);
 			maxants = maxants + 5; //aumenta el maximo de hormigas
 			nummat = nummat - (50 * numanthill); //gasta material en el hormiguero
 			numfood = numfood - 50; //gasta comida en el hormiguero
@@ -581,7 +582,7 @@ public class Mundo_Juego : MonoBehaviour {
 			home.transform.localScale = new Vector3 (home.transform.localScale.x + 0.2f,
 				home.transform.localScale.y + 0.2f, home.transform.localScale.z + 0.2f);
 			home.transform.localPosition = new Vector3 (
-				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (transform.position) + 0.55f, home.transform.localPosition.z);
+				home.transform.localPosition.x, Terrain.activeTerrain.SampleHeight (home.transform.position) + 0.55f, home.transform.localPosition.z);
 			maxants = maxants + 5; //aumenta el maximo de hormigas
 			nummat = nummat - (50 * numanthill); //gasta material en el hormiguero
 			numfood = numfood - 50; //gasta comida en el hormiguero
@@ -712,6 +713,8 @@ public class Mundo_Juego : MonoBehaviour {
 				if (muertas_frio == 3) {
 					if (cadafrio > 10) {
 						cadafrio = (byte)(cadafrio - 10);
+						CancelInvoke ("matar_hormiga_frio"); //se repite con el nuevo intervalo
+						InvokeRepeating ("matar_hormiga_frio", cadafrio, cadafrio);
 						Mensaje (msg_hace_mas_frio (), 3);
 						muertas_frio = 0;
 					} else {

@@ -162,6 +162,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
             => Engine.invocaciones.Add(new Engine.Invocacion { script = this, metodo = methodName, siguiente = Time.time + time, intervalo = repeatRate });
+        public void CancelInvoke(string methodName) => Engine.invocaciones.RemoveAll(i => i.script == this && i.metodo == methodName);
 
         // Unity copies serialized (public) fields; the rest keep their initial values.
         internal override Component Copia()

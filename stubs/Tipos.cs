@@ -108,6 +108,7 @@ namespace UnityEngine
     {
         public const float Infinity = float.PositiveInfinity;
         public static float Round(float f) => (float)Math.Round(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public static class Random

@@ -85,6 +85,21 @@ public class EnemigosTests
     }
 
     [Fact]
+    public void Una_avispa_que_sueltan_las_hormigas_vuelve_a_volar()
+    {
+        Fase(5, fundar: false);
+        GameObject avispa = GameObject.Find("avispa");
+        Control_Avispa control = avispa.GetComponent<Control_Avispa>();
+        control.atacantes = 3;
+        control.st_avispa = 4;
+        Esperar(1);
+        Assert.False(avispa.GetComponent<Animation>()["vuela"].enabled);
+        control.atacantes = 0;
+        Esperar(0.1f);
+        Assert.True(avispa.GetComponent<Animation>()["vuela"].enabled);
+    }
+
+    [Fact]
     public void La_arana_hambrienta_caza_una_hormiga_y_la_joven_crece()
     {
         Fase(5);
@@ -124,6 +139,23 @@ public class EnemigosTests
         Fase(5);
         Mundo.maxfood = 1000;
         Mundo.numfood = 300;
+        // A hunt is given up, and the ant left, when something else is eating it.
+        Control_Avispa cazadora = null;
+        for (int i = 0; i < 400 && cazadora == null; i++)
+        {
+            Esperar(0.5f);
+            cazadora = Todos("avispa").Select(a => a.GetComponent<Control_Avispa>()).FirstOrDefault(a => a.st_avispa == 5);
+        }
+        Vector3 sobre = cazadora.targetPosition;
+        GameObject presa = GameObject.FindGameObjectsWithTag("hormiga").Where(h => h.GetComponent<Control_Hormiga>().marcada)
+            .OrderBy(h => System.Math.Abs(h.transform.position.x - sobre.x) + System.Math.Abs(h.transform.position.z - sobre.z)).First();
+        presa.GetComponent<Control_Hormiga>().status = 5;
+        Esperar(0.1f);
+        Assert.Equal(3, cazadora.st_avispa);
+        for (int i = 0; i < 300 && cazadora.st_avispa == 3; i++) Esperar(0.5f);
+        Assert.NotEqual(3, cazadora.st_avispa);
+        Assert.True(presa != null);
+
         bool hormiga_llevada = false;
         for (int i = 0; i < 400 && !hormiga_llevada; i++)
         {
@@ -143,16 +175,16 @@ public class EnemigosTests
     public void Gusanos_rinoceronte_y_mariposa_no_salen_del_terreno_y_la_mariposa_se_posa_en_flores()
     {
         Menu();
-        // Ten flowers, the most the butterfly's list holds.
+        // Eleven flowers, one more than the butterfly's list held.
         Engine.RegisterScene("fase1", () =>
         {
             Escenas.Fase(1);
-            for (int i = 0; i < 7; i++) new GameObject("flor") { tag = "flower" }.transform.position = new Vector3(10 + 12 * i, 0, 90 - 10 * i);
+            for (int i = 0; i < 8; i++) new GameObject("flor") { tag = "flower" }.transform.position = new Vector3(10 + 12 * i, 0, 90 - 10 * i);
         });
         Fase(1, fundar: false, menu: false);
         GameObject mariposa = GameObject.Find("marisopla(Clone)");
         Vector3[] flores = GameObject.FindGameObjectsWithTag("flower").Select(f => f.transform.position).ToArray();
-        Assert.Equal(10, flores.Length);
+        Assert.Equal(11, flores.Length);
         int posadas = 0;
         for (int i = 0; i < 900; i++)
         {

@@ -101,6 +101,16 @@ public class FaseTests
     }
 
     [Fact]
+    public void Con_mas_de_diez_fuentes_las_obreras_siguen_eligiendo_una()
+    {
+        Fase(1);
+        GameObject fuente = GameObject.Find("oFood");
+        for (int i = 0; i < 10; i++) Object.Instantiate(fuente, new Vector3(10 + 8 * i, 0, 10), fuente.transform.rotation).name = "oFood";
+        Esperar(60);
+        Assert.True(GameObject.FindGameObjectsWithTag("comida").Sum(g => g.GetComponent<Control_Comida>().max_comida - g.GetComponent<Control_Comida>().comida) > 0);
+    }
+
+    [Fact]
     public void Los_almacenes_y_las_fuentes_tienen_tope()
     {
         Fase(1);
@@ -121,6 +131,16 @@ public class FaseTests
         Assert.Equal(pila.max_material, pila.material);
         Esperar(10);
         Assert.Equal(fuente.max_comida, fuente.comida);
+    }
+
+    [Fact]
+    public void Sin_comida_en_el_mapa_el_hormiguero_se_funda_lejos_del_material()
+    {
+        Fase(1, fundar: false);
+        foreach (GameObject fuente in GameObject.FindGameObjectsWithTag("comida")) Object.Destroy(fuente);
+        Esperar(0.02f);
+        Fundar();
+        Assert.True(Control_Reina.instance == null);
     }
 
     [Fact]
@@ -331,7 +351,7 @@ public class FaseTests
     public void En_invierno_el_frio_mata_una_hormiga_cada_30_segundos()
     {
         Fase(4);
-        Mundo.maxfood = 500;
+        Mundo.maxfood = 120;
         Mundo.numfood = 110;
         Esperar(29);
         int vivas = GameObject.FindGameObjectsWithTag("hormiga").Length;
@@ -339,6 +359,22 @@ public class FaseTests
         Esperar(1.1f);
         Assert.Equal(vivas - 1, GameObject.FindGameObjectsWithTag("hormiga").Length);
         Assert.Contains("One of your ants has died frozen", Pantalla);
+
+        // The third death makes it colder; playing the level again starts from 30 seconds.
+        Esperar(60);
+        Assert.Contains("Come on! the cold is increasing...", Pantalla);
+        Click("BtnConf");
+        Click("ButtonSalir");
+        Click("Level 4");
+        Click("Next");
+        Click("BtnMisionOK");
+        Fundar();
+        Mundo.maxfood = 120;
+        Mundo.numfood = 110;
+        Esperar(30.1f);
+        Assert.Contains("One of your ants has died frozen", Pantalla);
+        Esperar(20);
+        Assert.DoesNotContain("died frozen", Pantalla);
     }
 
     [Fact]

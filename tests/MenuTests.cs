@@ -107,5 +107,7 @@ public class MenuTests
         Anuncios.instance.recarga_anuncios();
         Assert.Equal(1, BannerView.Shown);
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+        Anuncios.instance.recarga_anuncios();
+        Assert.Equal(1, BannerView.Shown);
     }
 }
