@@ -219,7 +219,8 @@ public class Control_Aranya : MonoBehaviour
 				// Reaching the home position ends the creature: attached ants are released, food
 				// is paid only if ataque is set, and the spider is destroyed a second later.
 				if (Mathf.Round(transform.position.x) == Mathf.Round(casapos.x)  && Mathf.Round(transform.position.z) == Mathf.Round(casapos.z)) {
-					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray()) // a copy: unparenting inside the loop would skip the next child
+					// A copy is walked, since unparenting a child inside the loop would skip the next.
+					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray())
 					{
 						if(ohmg.gameObject.tag == "hormiga")
 						{

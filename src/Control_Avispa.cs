@@ -301,7 +301,8 @@ public class Control_Avispa : MonoBehaviour
 				Vector3 casapos = Mundo_Juego.instance.get_home_position();
 				if (Mathf.Round(transform.position.x) == Mathf.Round(casapos.x)  && Mathf.Round(transform.position.z) == Mathf.Round(casapos.z)) 
 				{
-					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray()) // a copy: unparenting inside the loop would skip the next child
+					// A copy is walked, since unparenting a child inside the loop would skip the next.
+					foreach(Transform ohmg in gameObject.transform.Cast<Transform>().ToArray())
 					{
 						if(ohmg.gameObject.tag == "hormiga")
 						{

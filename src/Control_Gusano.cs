@@ -92,7 +92,12 @@ public class Control_Gusano : MonoBehaviour
 
 
                 // With one or two attackers a reached target gives way to a new one.
-                if (atacantes < 3 && Mathf.Round(transform.position.x) == Mathf.Round(targetPosition.x) && Mathf.Round(transform.position.z) == Mathf.Round(targetPosition.z)) { destino_aleatorio(distmin); mirar(); }
+                if (atacantes < 3 && Mathf.Round(transform.position.x) == Mathf.Round(targetPosition.x) &&
+                    Mathf.Round(transform.position.z) == Mathf.Round(targetPosition.z))
+                {
+                    destino_aleatorio(distmin);
+                    mirar();
+                }
                 Vector3 home = Mundo_Juego.instance.get_home_position();
                 // Reaching the nest frees every carried ant and sets it back to searching before
                 // the worm is destroyed.

@@ -365,10 +365,8 @@ public class FaseTests
         Assert.Contains("Come on! the cold is increasing...", Pantalla);
         Click("BtnConf");
         Click("ButtonSalir");
-        Click("Level 4");
-        Click("Next");
-        Click("BtnMisionOK");
-        Fundar();
+        Click("Back");
+        Fase(4, menu: false);
         Mundo.maxfood = 120;
         Mundo.numfood = 110;
         Esperar(30.1f);
